@@ -1,0 +1,131 @@
+using UnityEngine;
+using System.Collections;
+
+public class cameraScript : MonoBehaviour 
+{
+	
+	Vector3 startPos;
+	
+	public float tiltRange;
+	private float toTilt;
+	private float fromTilt;
+	
+	public float moveRange;
+	
+	private float startTilt;
+	public float tiltTimer;
+	
+	Vector3 toSpot;
+	Vector3 fromSpot;
+	
+	Vector3 tiltSpot1;
+	Vector3 tiltSpot2;
+	Vector3 tiltSpot3;
+	
+	private int cameraAction = 1;
+	bool restartTilt = true;
+	
+	void Start () 
+	{
+		
+		startPos = transform.position;
+		
+		tiltSpot1 = AssignNewSpot ();
+		tiltSpot2 = AssignNewSpot ();
+		tiltSpot3 = AssignNewSpot ();
+			
+	}
+	
+	void Update () 
+	{
+	    if (Input.GetKeyDown ("x"))
+        {
+            Application.LoadLevel (Application.loadedLevel);
+        }
+        
+        
+		if (cameraAction == 1)
+		{
+			if (restartTilt == true)
+			{
+				StopAllCoroutines ();
+				StartCoroutine (TiltCommand ());
+				restartTilt = false;
+				
+			}
+			
+			Tilt (fromSpot, toSpot);
+			
+		}
+	}
+	
+	private IEnumerator TiltCommand ()
+	{
+		startTilt = Time.time;
+		fromTilt = toTilt;
+		toTilt = Random.Range (-tiltRange, tiltRange);
+		
+		fromSpot = tiltSpot1;
+		toSpot = tiltSpot2;
+		tiltSpot3 = AssignNewSpot ();
+		
+		yield return new WaitForSeconds(tiltTimer);
+		
+		startTilt = Time.time;
+		fromTilt = toTilt;
+		toTilt = Random.Range (-tiltRange, tiltRange);
+		
+		fromSpot = tiltSpot2;
+		toSpot = tiltSpot3;
+		tiltSpot1 = AssignNewSpot ();
+		
+		yield return new WaitForSeconds(tiltTimer);
+		
+		startTilt = Time.time;
+		fromTilt = toTilt;
+		toTilt = Random.Range (-tiltRange, tiltRange);
+		
+		fromSpot = tiltSpot3;
+		toSpot = tiltSpot1;
+		tiltSpot2 = AssignNewSpot ();
+		
+		yield return new WaitForSeconds(tiltTimer);
+		restartTilt = true;
+	}
+	
+	private void Tilt (Vector3 aSpot, Vector3 bSpot)
+	{
+		float tiltValue = (Time.time - startTilt)/tiltTimer;
+		Vector3 tiltValue2 = Vector3.zero;
+		Vector3 tiltValue3 = Vector3.zero;
+		
+		tiltValue2 = aSpot + startPos;
+		tiltValue3 = bSpot + startPos;
+		
+		float tiltValue4 = Mathf.Lerp(fromTilt, toTilt, tiltValue);
+		
+		transform.rotation = Quaternion.Euler (0, 0, tiltValue4);
+		transform.position = Vector3.Slerp(tiltValue2, tiltValue3, tiltValue);
+	}
+	
+	private Vector3 AssignNewSpot ()
+	{
+		Vector3 newSpot = Vector3.zero;
+		float xspot = Random.Range (-moveRange, moveRange); 
+		float yspot = Random.Range (-moveRange/4, moveRange/4);
+		
+		newSpot = new Vector3 (xspot, yspot, -10);
+		
+		return newSpot;
+		
+	}
+	
+	public void ChangeTilt(float tilt, float timer, float move)
+	{
+		float tiltVel = 0;
+		
+		tiltRange = Mathf.SmoothDamp (tiltRange, tilt, ref tiltVel, .1f);
+		tiltTimer = Mathf.SmoothDamp (tiltTimer, timer, ref tiltVel, .1f);
+		moveRange = Mathf.SmoothDamp (moveRange, move, ref tiltVel, .1f);
+	}
+}
