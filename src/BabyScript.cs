@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class BabyScript : MonoBehaviour {
+
+	public bool born;
+	public bool justBorn;
+}

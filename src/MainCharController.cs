@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MainCharController : MonoBehaviour {
+
+	public bool canBeControlled = true;
+	public bool babyInitialized;
+}
