@@ -31,7 +31,7 @@ public static class Level
 			placed.AddComponent<TileScript> ();
 		}
 
-		GameObject camera = Place ("Main Camera", null, 0, 0);
+		GameObject camera = new GameObject ("Main Camera");
 		camera.transform.position = new Vector3 (0, 0, -10);
 		cameraScript sway = camera.AddComponent<cameraScript> ();
 		sway.tiltRange = 3;

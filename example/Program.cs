@@ -14,12 +14,12 @@ while ((line = Console.ReadLine ()) != null)
 		Host.PlayFrame (0.02f);
 	Transform camera = GameObject.Find ("Main Camera").transform;
 	Console.WriteLine ("t={0:0.00} legs1={1} arms2={2} babyArms={3} enemySprite={4} Tile3.y={5:0.000} camera=({6:0.00}, {7:0.00}) tilt={8:0.0} born={9} music={10}",
-		Time.time, Sprite ("legs1"), Sprite ("arms2"), Sprite ("babyArms"), Sprite ("enemySprite"),
+		Time.time, Shows ("legs1"), Shows ("arms2"), Shows ("babyArms"), Shows ("enemySprite"),
 		GameObject.Find ("Tile3").transform.position.y, camera.position.x, camera.position.y, Level.Tilt (camera.rotation),
 		GameObject.Find ("Baby").GetComponent<BabyScript> ().born, GameObject.Find ("AudioPlay").GetComponent<AudioSource> ().isPlaying);
 }
 
-static string Sprite (string name)
+static string Shows (string name)
 {
 	return GameObject.Find (name).GetComponent<SpriteRenderer> ().sprite.name;
 }
