@@ -62,11 +62,12 @@ namespace UnityEngine
 			float lengthA = MathF.Sqrt (a.x * a.x + a.y * a.y + a.z * a.z);
 			float lengthB = MathF.Sqrt (b.x * b.x + b.y * b.y + b.z * b.z);
 			float angle = MathF.Acos (Math.Clamp ((a.x * b.x + a.y * b.y + a.z * b.z) / (lengthA * lengthB), -1, 1));
+			float sine = MathF.Sin (angle);
 			// Along one line, or from nothing (NaN): a straight blend.
-			if (!(MathF.Sin (angle) > 1e-6f))
+			if (!(sine > 1e-6f))
 				return a + (b - a) * t;
 			Vector3 direction = a * (MathF.Sin ((1 - t) * angle) / lengthA) + b * (MathF.Sin (t * angle) / lengthB);
-			return direction * ((lengthA + (lengthB - lengthA) * t) / MathF.Sin (angle));
+			return direction * ((lengthA + (lengthB - lengthA) * t) / sine);
 		}
 	}
 
