@@ -95,17 +95,14 @@ public class cameraScript : MonoBehaviour
 	
 	private void Tilt (Vector3 aSpot, Vector3 bSpot)
 	{
-		float tiltValue = (Time.time - startTilt)/tiltTimer;
-		Vector3 tiltValue2 = Vector3.zero;
-		Vector3 tiltValue3 = Vector3.zero;
+		float tiltProgress = (Time.time - startTilt)/tiltTimer;
+		Vector3 fromPosition = aSpot + startPos;
+		Vector3 toPosition = bSpot + startPos;
 		
-		tiltValue2 = aSpot + startPos;
-		tiltValue3 = bSpot + startPos;
+		float tilt = Mathf.Lerp(fromTilt, toTilt, tiltProgress);
 		
-		float tiltValue4 = Mathf.Lerp(fromTilt, toTilt, tiltValue);
-		
-		transform.rotation = Quaternion.Euler (0, 0, tiltValue4);
-		transform.position = Vector3.Slerp(tiltValue2, tiltValue3, tiltValue);
+		transform.rotation = Quaternion.Euler (0, 0, tilt);
+		transform.position = Vector3.Slerp(fromPosition, toPosition, tiltProgress);
 	}
 	
 	private Vector3 AssignNewSpot ()
