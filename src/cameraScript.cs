@@ -107,13 +107,10 @@ public class cameraScript : MonoBehaviour
 	
 	private Vector3 AssignNewSpot ()
 	{
-		Vector3 newSpot = Vector3.zero;
 		float xspot = Random.Range (-moveRange, moveRange); 
 		float yspot = Random.Range (-moveRange/4, moveRange/4);
 		
-		newSpot = new Vector3 (xspot, yspot, -10);
-		
-		return newSpot;
+		return new Vector3 (xspot, yspot, -10);
 		
 	}
 	
