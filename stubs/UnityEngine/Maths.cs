@@ -31,8 +31,6 @@ namespace UnityEngine
 		public float y;
 		public float z;
 
-		public static Vector3 zero => new Vector3 (0, 0, 0);
-
 		public Vector3 (float x, float y, float z)
 		{
 			this.x = x;
